@@ -1,0 +1,10 @@
+namespace ImageTiler.Domain
+{
+    public interface ILogger
+    {
+        /// <summary>
+        /// Called once per row with a progress message.
+        /// </summary>
+        void Log(string message);
+    }
+}
