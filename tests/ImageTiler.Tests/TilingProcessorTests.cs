@@ -1,0 +1,46 @@
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using ImageTiler.Domain;
+using ImageTiler.Domain.Model;
+using Xunit;
+using Size = ImageTiler.Domain.Model.Size;
+
+namespace ImageTiler.Tests
+{
+    public class TilingProcessorTests
+    {
+        [Fact]
+        public void TileLaysOutStaggeredRowsAndLogsEachRow()
+        {
+            var folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
+            new Bitmap(40, 40).Save(Path.Combine(folder, "a.png"), ImageFormat.Png);
+            new Bitmap(60, 30).Save(Path.Combine(folder, "b.png"), ImageFormat.Png);
+            var output = Path.Combine(folder, "out.png");
+            var config = new Configuration
+            {
+                TilesLocation = folder,
+                OutputFilename = output,
+                TileMatrixSize = new Size(3, 2),
+                TileSize = new Size(100, 50),
+                GapSize = 10,
+                StaggeredRatio = 0.5,
+                BackgroundColor = Color.Red,
+                TextureWidth = 380
+            };
+            var console = new StringWriter();
+            var original = Console.Out;
+            Console.SetOut(console);
+
+            new TilingProcessor(config, new RandomTileFactory(config.TileSize, folder), new ConsoleLogger()).Tile();
+
+            Console.SetOut(original);
+            Assert.Equal(new[] { "Row 1", "Row 2" }, console.ToString().Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries));
+            using (var result = new Bitmap(output))
+            {
+                Assert.Equal(new System.Drawing.Size(380, 120), result.Size);
+            }
+        }
+    }
+}
