@@ -54,7 +54,6 @@ namespace ImageTiler
                 }
             }
 
-            // The bitmap is returned unchanged, so TextureWidth has no effect.
             bitmap = Resize(bitmap, _config.TextureWidth);
 
             // Saved with the format GDI+ picks from the call, not through SaveToJpg.
@@ -83,7 +82,16 @@ namespace ImageTiler
 
         private Bitmap Resize(Image image, int width)
         {
-            return (Bitmap)image;
+            // The height keeps the image's proportions.
+            Bitmap bitmap = new Bitmap(width, image.Height * width / image.Width);
+
+            using (var graphics = Graphics.FromImage(bitmap))
+            {
+                graphics.InterpolationMode = InterpolationMode.HighQualityBicubic;
+                graphics.DrawImage(image, 0, 0, bitmap.Width, bitmap.Height);
+            }
+
+            return bitmap;
         }
     }
 }

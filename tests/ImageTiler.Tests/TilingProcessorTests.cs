@@ -27,7 +27,7 @@ namespace ImageTiler.Tests
                 GapSize = 10,
                 StaggeredRatio = 0.5,
                 BackgroundColor = Color.Red,
-                TextureWidth = 380
+                TextureWidth = 190
             };
             var console = new StringWriter();
             var original = Console.Out;
@@ -39,7 +39,7 @@ namespace ImageTiler.Tests
             Assert.Equal(new[] { "Row 1", "Row 2" }, console.ToString().Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries));
             using (var result = new Bitmap(output))
             {
-                Assert.Equal(new System.Drawing.Size(380, 120), result.Size);
+                Assert.Equal(new System.Drawing.Size(190, 60), result.Size);
             }
         }
     }
