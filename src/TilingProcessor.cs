@@ -74,10 +74,13 @@ namespace ImageTiler
 
         private Bitmap CreateBitmap(Domain.Model.Size size, Color backgroundColor)
         {
-            // A 1x1 pixel stretched to full size fills the canvas with the background colour.
-            Bitmap bitmap = new Bitmap(1, 1);
-            bitmap.SetPixel(0, 0, backgroundColor);
-            return new Bitmap(bitmap, size.Width, size.Height);         
+            // A full-size bitmap cleared to the background colour.
+            Bitmap bitmap = new Bitmap(size.Width, size.Height);
+            using (var graphics = Graphics.FromImage(bitmap))
+            {
+                graphics.Clear(backgroundColor);
+            }
+            return bitmap;
         }
 
         private Bitmap Resize(Image image, int width)

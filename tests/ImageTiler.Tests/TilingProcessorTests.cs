@@ -15,8 +15,14 @@ namespace ImageTiler.Tests
         public void TileLaysOutStaggeredRowsAndLogsEachRow()
         {
             var folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
-            new Bitmap(40, 40).Save(Path.Combine(folder, "a.png"), ImageFormat.Png);
-            new Bitmap(60, 30).Save(Path.Combine(folder, "b.png"), ImageFormat.Png);
+            foreach (var tile in new[] { new Bitmap(40, 40), new Bitmap(60, 30) })
+            {
+                using (var graphics = Graphics.FromImage(tile))
+                {
+                    graphics.Clear(Color.Blue);
+                }
+                tile.Save(Path.Combine(folder, tile.Width + ".png"), ImageFormat.Png);
+            }
             var output = Path.Combine(folder, "out.png");
             var config = new Configuration
             {
@@ -40,6 +46,9 @@ namespace ImageTiler.Tests
             using (var result = new Bitmap(output))
             {
                 Assert.Equal(new System.Drawing.Size(190, 60), result.Size);
+                Assert.Equal(Color.Red.ToArgb(), result.GetPixel(5, 57).ToArgb());
+                Assert.Equal(Color.Red.ToArgb(), result.GetPixel(20, 42).ToArgb());
+                Assert.NotEqual(Color.Red.ToArgb(), result.GetPixel(30, 42).ToArgb());
             }
         }
     }
