@@ -3,6 +3,7 @@ using ImageTiler.Domain;
 using ImageTiler.Domain.Model;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using System.Text.RegularExpressions;
 
 namespace ImageTiler
 {
@@ -49,15 +50,28 @@ namespace ImageTiler
 
                         // Tiles are drawn at their own size, which the factory sets to the
                         // configured tile size.
-                        graphics.DrawImage(_tileFactory.GetRandomTile(), pos);
+                        using (var tile = _tileFactory.GetRandomTile())
+                        {
+                            graphics.DrawImage(tile, pos);
+                        }
                     }
                 }
             }
 
-            bitmap = Resize(bitmap, _config.TextureWidth);
-
-            // Saved with the format GDI+ picks from the call, not through SaveToJpg.
-            bitmap.Save(_config.OutputFilename);
+            using (bitmap)
+            using (var texture = Resize(bitmap, _config.TextureWidth))
+            {
+                // A .jpg or .jpeg name is saved as JPEG through SaveToJpg; any other with the format
+                // GDI+ picks from the call.
+                if (Regex.IsMatch(_config.OutputFilename, @"\.jpe?g$", RegexOptions.IgnoreCase))
+                {
+                    texture.SaveToJpg(_config.OutputFilename, 100);
+                }
+                else
+                {
+                    texture.Save(_config.OutputFilename);
+                }
+            }
         }
 
         private Domain.Model.Size CalculateResultImageSize(Domain.Model.Size tileCount, Domain.Model.Size tileSize, int gapSize, double staggeredRatio)

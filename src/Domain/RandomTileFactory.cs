@@ -27,10 +27,9 @@ namespace ImageTiler.Domain
         public Bitmap GetRandomTile()
         {
             // Each call loads a fresh file, so the same picture may repeat.
-            Bitmap tile = new Bitmap(_tiles[_random.Next(_tiles.Length)]);
-
             Bitmap bitmap = new Bitmap(_tileSize.Width, _tileSize.Height);
 
+            using (Bitmap tile = new Bitmap(_tiles[_random.Next(_tiles.Length)]))
             using (var graphics = Graphics.FromImage(bitmap))
             {
                 // Bicubic scaling to the configured tile size, whatever the source size.

@@ -39,7 +39,9 @@ namespace ImageTiler.Tests
             var original = Console.Out;
             Console.SetOut(console);
 
-            new TilingProcessor(config, new RandomTileFactory(config.TileSize, folder), new ConsoleLogger()).Tile();
+            var tiles = new RecordingTileFactory(new RandomTileFactory(config.TileSize, folder));
+
+            new TilingProcessor(config, tiles, new ConsoleLogger()).Tile();
 
             Console.SetOut(original);
             Assert.Equal(new[] { "Row 1", "Row 2" }, console.ToString().Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries));
@@ -50,6 +52,9 @@ namespace ImageTiler.Tests
                 Assert.Equal(Color.Red.ToArgb(), result.GetPixel(20, 42).ToArgb());
                 Assert.NotEqual(Color.Red.ToArgb(), result.GetPixel(30, 42).ToArgb());
             }
+            // Each drawn tile is released: a disposed bitmap throws on reading its size.
+            Assert.Equal(6, tiles.Tiles.Count);
+            Assert.All(tiles.Tiles, tile => Assert.Throws<ArgumentException>(() => tile.Width));
         }
     }
 }
