@@ -18,8 +18,8 @@ namespace ImageTiler
             var encoderParams = new EncoderParameters(1);
             encoderParams.Param[0] = qualityParam;
 
-            var jgpEncoder = ImageCodecInfo.GetImageDecoders().FirstOrDefault(codec => codec.FormatID == ImageFormat.Jpeg.Guid);
-            bmp.Save(fileName, jgpEncoder, encoderParams);
+            var jpgEncoder = ImageCodecInfo.GetImageDecoders().FirstOrDefault(codec => codec.FormatID == ImageFormat.Jpeg.Guid);
+            bmp.Save(fileName, jpgEncoder, encoderParams);
         }
 
         /// <summary>
