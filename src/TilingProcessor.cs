@@ -22,10 +22,10 @@ namespace ImageTiler
 
         public void Tile()
         {
-            var outputImage = CalculateResultImageSize(_config.TileMatrixSize, _config.TileSize, 
-                                                       _config.GapSize, _config.StaggeredRatio);
+            var outputImageSize = CalculateResultImageSize(_config.TileMatrixSize, _config.TileSize, 
+                                                           _config.GapSize, _config.StaggeredRatio);
 
-            Bitmap bitmap = CreateBitmap(outputImage, _config.BackgroundColor);
+            Bitmap bitmap = CreateBitmap(outputImageSize, _config.BackgroundColor);
 
             using (var graphics = Graphics.FromImage(bitmap))
             {
